@@ -1,6 +1,5 @@
 using Dorvotra.UI;
 using UnityEngine;
-using System.Collections.Generic;
 
 public class UIMainMenuObject : UIObject
 {
@@ -350,6 +349,4 @@ public class UIMainMenuObject : UIObject
 			}
 		}
 	}
-
-	private static Dictionary<string,int> ud;
 }
