@@ -7,9 +7,11 @@ public class Singleton<T> where T : new()
 
 public class SingletonUnity<T> : MonoBehaviour where T : MonoBehaviour, new()
 {
+	private static T instance;
+
 	public static T Instance
 	{
-		get { return FindObjectOfType<T>() ?? new GameObject(typeof(T).Name).AddComponent<T>(); }
+		get { return instance ??= FindObjectOfType<T>() ?? new GameObject(typeof(T).Name).AddComponent<T>(); }
 	}
 }
 
