@@ -14,9 +14,11 @@ public class WeaponTableData
 public static class DataManager
 {
 	// Resources/WeaponTable.txt holds a line a package: package,modelAsset
+	private static readonly string[] weaponTable = (Resources.Load("WeaponTable") as TextAsset).text.Split('\n');
+
 	public static WeaponTableData GetWeaponTableData(string packageName)
 	{
-		string line = (Resources.Load("WeaponTable") as TextAsset).text.Split('\n').First(l => l.StartsWith(packageName + ","));
+		string line = weaponTable.First(l => l.StartsWith(packageName + ","));
 		WeaponTableData data = new WeaponTableData();
 		data.CurrentData.weaponName = line.Split(',')[1].Trim();
 		return data;
